@@ -236,8 +236,8 @@ namespace ValenceRenderer_CSharp
 
       try
       {
-        // The previous active cache is saved here and restored after drawing, so later drawing
-        // uses it again.
+        // The previous active cache is saved here and restored after drawing, even a failed one,
+        // so later drawing uses it again.
         m_lOldActiveCache = sd.ActiveCache;
         sd.ActiveCache = (short)esriScreenCache.esriNoScreenCache;
         sd.StartDrawing(0, (short)esriScreenCache.esriNoScreenCache);
@@ -251,17 +251,16 @@ namespace ValenceRenderer_CSharp
           DrawSimpleJunctionFeature(pFeature, sd);
           pFeature = pCursor.NextFeature();
         }
-
-        sd.FinishDrawing();
-        sd.ActiveCache = m_lOldActiveCache;
       }
       catch (System.Exception ex)
       {
       }
       finally
       {
-        // The cursor is released even when drawing fails. It is still null if the failure came
-        // before the search, and the release error is then ignored.
+        // Drawing is finished and the cursor released even when drawing fails. The cursor is
+        // still null if the failure came before the search, and the release error is then ignored.
+        sd.FinishDrawing();
+        sd.ActiveCache = m_lOldActiveCache;
         ReleaseCOMObject(pCursor);
       }
     }

@@ -25,6 +25,7 @@ namespace ValenceRenderer_CSharp
 
       frmOptions frm = new frmOptions();
       frm.Execute();
+      frm.Dispose();
     }
 
     protected override void OnUpdate()
