@@ -48,7 +48,7 @@ namespace ValenceRenderer_CSharp
         pSpatialFilter.SpatialRel = esriSpatialRelEnum.esriSpatialRelIntersects;
 
         // A null UID returns every layer type, and true also walks into group layers.
-        IEnumLayer ppEnumLayer = m_pMap.get_Layers((UID)null, true);
+        IEnumLayer ppEnumLayer = m_pMap.get_Layers(null, true);
         ILayer ppLayer = ppEnumLayer.Next();
         while (ppLayer != null)
         {
@@ -133,7 +133,7 @@ namespace ValenceRenderer_CSharp
         ILayerColorLock pLayerColorLock = (ILayerColorLock)pSymbol;
         // Locking layer 0's colour keeps the marker's valence colour when the symbol's colour is
         // set.
-        pLayerColorLock.set_LayerColorLock((int)0, true);
+        pLayerColorLock.set_LayerColorLock(0, true);
         pMarkerBackground.Symbol = (IMarkerSymbol)pSymbol;
 
         pFormattedTextSymbol.Color.RGB = 0;
