@@ -122,11 +122,7 @@ namespace ValenceRenderer_CSharp
 
       try
       {
-        char asciiChar = text[0];
-        int charIndex = asciiChar;
-
-        double fontSize = DrawValence.m_markerSymbolSize;
-        ICharacterMarkerSymbol pMarkerSymbol = CreateCharacterMarkerSymbol(fontSize, 0, 0, 0, "ESRI Default Marker", 33, r, g, b);
+        ICharacterMarkerSymbol pMarkerSymbol = CreateCharacterMarkerSymbol(DrawValence.m_markerSymbolSize, 0, 0, 0, "ESRI Default Marker", 33, r, g, b);
         IMarkerTextBackground pMarkerBackground = new MarkerTextBackgroundClass();
         IMultiLayerMarkerSymbol pSymbol = new MultiLayerMarkerSymbolClass();
         pSymbol.AddLayer((IMarkerSymbol)pMarkerSymbol);
@@ -137,8 +133,7 @@ namespace ValenceRenderer_CSharp
         pMarkerBackground.Symbol = (IMarkerSymbol)pSymbol;
 
         pFormattedTextSymbol.Color.RGB = 0;
-        double fSize = DrawValence.m_markerTextSize;
-        stdole.IFontDisp pFont = CreateFont("Arial", false, false, fSize);
+        stdole.IFontDisp pFont = CreateFont("Arial", false, false, DrawValence.m_markerTextSize);
         pFormattedTextSymbol.Font = pFont;
 
         // Centring on both axes places the number on the junction point, over the middle of the

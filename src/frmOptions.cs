@@ -192,7 +192,7 @@ namespace ValenceRenderer_CSharp
 
       try
       {
-        double dd = System.Convert.ToDouble(value);
+        System.Convert.ToDouble(value);
         retVal = true;
       }
       catch
