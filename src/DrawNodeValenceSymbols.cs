@@ -48,14 +48,14 @@ namespace ValenceRenderer_CSharp
         pSpatialFilter.SpatialRel = esriSpatialRelEnum.esriSpatialRelIntersects;
 
         // A null UID returns every layer type, and true also walks into group layers.
-        IEnumLayer ppEnumLayer = m_pMap.get_Layers(null, true);
-        ILayer ppLayer = ppEnumLayer.Next();
-        while (ppLayer != null)
+        IEnumLayer pEnumLayer = m_pMap.get_Layers(null, true);
+        ILayer pLayer = pEnumLayer.Next();
+        while (pLayer != null)
         {
           // Hidden layers are skipped even when their junctions lie inside the extent.
-          if (ppLayer is IGeoFeatureLayer && ppLayer.Visible)
+          if (pLayer is IGeoFeatureLayer && pLayer.Visible)
           {
-            IGeoFeatureLayer pGeoFeatureLayer = (IGeoFeatureLayer)ppLayer;
+            IGeoFeatureLayer pGeoFeatureLayer = (IGeoFeatureLayer)pLayer;
             if (pGeoFeatureLayer.FeatureClass != null)
             {
               IFeatureClass pFeatureClass = pGeoFeatureLayer.FeatureClass;
@@ -70,7 +70,7 @@ namespace ValenceRenderer_CSharp
               }
             }
           }
-          ppLayer = ppEnumLayer.Next();
+          pLayer = pEnumLayer.Next();
         }
       }
       catch (System.Exception ex)
