@@ -29,9 +29,9 @@ namespace ValenceRenderer_CSharp
 
       // A new drawer is made on each click, so the symbols always reflect the current settings.
       // The marks are drawn straight onto the screen display, not added as a layer.
-      DrawNodeValenceSymbols o = new DrawNodeValenceSymbols();
-      o.m_pApp = ArcMap.Application;
-      o.DrawSymbols();
+      DrawNodeValenceSymbols drawer = new DrawNodeValenceSymbols();
+      drawer.m_pApp = ArcMap.Application;
+      drawer.DrawSymbols();
     }
 
     protected override void OnUpdate()
